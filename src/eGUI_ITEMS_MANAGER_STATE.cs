@@ -1,0 +1,6 @@
+public enum eGUI_ITEMS_MANAGER_STATE
+{
+	Entering,
+	Settled,
+	Exiting
+}

@@ -1,0 +1,5 @@
+public enum eGUI_ITEM_TYPE
+{
+	Button,
+	Text
+}
