@@ -13,7 +13,7 @@ public class ExperienceTests : GameTest
 		LevelIndicator level = Find("Level").GetComponent<LevelIndicator>();
 		Assert.Equal(new[] { "0", "9" }, new[] { level.texture_array[0].name, level.texture_array[1].name });
 		Throw("D_3");
-		Assert.Equal(100 - 100, xp.Xp_level);
+		Assert.Equal(0, xp.Xp_level);
 		Assert.Equal(12, xp.score);
 		Assert.Equal(10, PlayerPrefs.GetInt("Dart_level"));
 		Assert.Equal(5, PlayerPrefs.GetInt("dart_stars_value"));
@@ -41,8 +41,9 @@ public class ExperienceTests : GameTest
 		Throw("S_20");
 		// S_20 earned 1, the bust took 2, and the bar keeps 0.
 		Assert.Equal(0, xp.Xp_level);
+		// A win keeps the experience: D_10 earned 2.
 		SetPlayerTotal(20);
 		Throw("D_10");
-		Assert.Equal(0, PlayerPrefs.GetInt("Dart_XP") - 2);
+		Assert.Equal(2, PlayerPrefs.GetInt("Dart_XP"));
 	}
 }

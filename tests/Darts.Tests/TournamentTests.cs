@@ -61,7 +61,7 @@ public class TournamentTests : GameTest
 		Assert.True(Shown("TournamentFinalWonScreen"));
 		Assert.Equal("15000", Text("CoinsEarnedText"));
 		Assert.Equal(20000, PlayerPrefs.GetInt("dart_coins_value"));
-		Run("click Menu", "wait 2");
+		Run("key Escape", "wait 2");
 		Assert.True(Shown("MainScreen"));
 	}
 
@@ -77,7 +77,7 @@ public class TournamentTests : GameTest
 		Assert.True(Shown("LoseScreen"));
 		Run("click TournmentLoseButton", "wait 2");
 		Assert.True(Shown("MainScreen"));
-		Assert.Equal(0, Application.loadedLevel - 1);
+		Assert.False(Game.enabled);
 	}
 
 	[Fact]
