@@ -113,7 +113,7 @@ namespace UnityEngine
 
 	/// <summary>Position is world: a child keeps its offset from the parent's position. Angles are
 	/// Euler degrees, x pitch (positive is nose down), y yaw, z roll, not inherited.</summary>
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		[NonSerialized] internal Transform mParent;
 		[NonSerialized] internal List<Transform> mChildren = new List<Transform>();
@@ -126,7 +126,6 @@ namespace UnityEngine
 			get => mParent is null ? mOffset : mParent.position + mOffset;
 			set => mOffset = mParent is null ? value : value - mParent.position;
 		}
-		public Vector3 localPosition { get => mOffset; set => mOffset = value; }
 		public Vector3 lossyScale => mParent is null ? localScale : Vector3.Scale(mParent.lossyScale, localScale);
 		public Vector3 eulerAngles
 		{
@@ -175,7 +174,6 @@ namespace UnityEngine
 		public Transform GetChild(int index) => mChildren[index];
 		public Transform Find(string name) => mChildren.FirstOrDefault(c => c.name == name);
 		public Transform FindChild(string name) => Find(name);
-		public IEnumerator GetEnumerator() => mChildren.GetEnumerator();
 
 		internal IEnumerable<Transform> SelfAndAncestors() { for (Transform t = this; t != null; t = t.mParent) yield return t; }
 		internal IEnumerable<Transform> SelfAndDescendants() => new[] { this }.Concat(mChildren.ToList().SelectMany(c => c.SelfAndDescendants()));

@@ -99,7 +99,6 @@ namespace UnityEngine
 		/// <summary>Sets the pointer for the next frame: held or not, at a screen point.</summary>
 		public static void Pointer(bool held, Vector3 screenPosition)
 		{
-			Input.sDown = held && !Input.sHeld;
 			Input.sUp = !held && Input.sHeld;
 			Input.sHeld = held;
 			Input.sMouse = screenPosition;

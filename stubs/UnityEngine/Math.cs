@@ -50,7 +50,6 @@ namespace UnityEngine
 	{
 		public Vector3 eulerAngles;
 		public static Quaternion identity => default;
-		public static Quaternion Euler(float x, float y, float z) => new Quaternion { eulerAngles = new Vector3(x, y, z) };
 	}
 
 	public struct Color
@@ -88,7 +87,6 @@ namespace UnityEngine
 		public static float Tan(float f) => (float)Math.Tan(f);
 		public static float Asin(float f) => (float)Math.Asin(f);
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
-		public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
 		public static float Repeat(float t, float length) => t - (float)Math.Floor(t / length) * length;
 		public static bool Approximately(float a, float b) => Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), 1e-5f);
 		public static float MoveTowards(float current, float target, float maxDelta) =>

@@ -13,7 +13,6 @@ namespace UnityEngine
 		public static float time => EngineHost.Time;
 		/// <summary>Game time, so the frame rate reads the host's 60 frames a second.</summary>
 		public static float realtimeSinceStartup => EngineHost.Time;
-		public static float timeScale = 1f;
 	}
 
 	public enum KeyCode { None, Escape }
@@ -21,15 +20,14 @@ namespace UnityEngine
 	/// <summary>Keys and pointer, set by the host each frame through EngineHost.</summary>
 	public static class Input
 	{
-		internal static bool sHeld, sDown, sUp;
+		internal static bool sHeld, sUp;
 		internal static Vector3 sMouse;
 		internal static readonly HashSet<KeyCode> sKeysUp = new HashSet<KeyCode>();
 		public static Vector3 mousePosition => sMouse;
 		public static bool GetMouseButton(int button) => button == 0 && sHeld;
-		public static bool GetMouseButtonDown(int button) => button == 0 && sDown;
 		public static bool GetMouseButtonUp(int button) => button == 0 && sUp;
 		public static bool GetKeyUp(KeyCode key) => sKeysUp.Contains(key);
-		internal static void EndFrame() { sDown = sUp = false; sKeysUp.Clear(); }
+		internal static void EndFrame() { sUp = false; sKeysUp.Clear(); }
 	}
 
 	public static class Screen
@@ -55,7 +53,6 @@ namespace UnityEngine
 	{
 		static int sLevel;
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { sLevel = index; }
-		public static int GetQualityLevel() => sLevel;
 	}
 
 	public static class Debug
