@@ -51,8 +51,7 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		static int sLevel;
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { sLevel = index; }
+		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { }
 	}
 
 	public static class Debug
