@@ -198,7 +198,7 @@ public static class DartsScenes
 		list.Add(Screen<MainScreenGUIItemsManager>("TournamentPlayScreen", "TournamentPlayButton", "TournamentBackButton", "RulesButton"));
 		list.Add(Screen<MainScreenGUIItemsManager>("WonScreen", "NextTournamentButton"));
 		list.Add(Screen<MainScreenGUIItemsManager>("LoseScreen", "TournmentLoseButton"));
-		list.Add(Screen<MainScreenGUIItemsManager>("TournamentInGamePlayScreen", "TournamentInGamePlayButton"));
+		list.Add(Screen<MainScreenGUIItemsManager>("TournamentInGamePlayScreen", "TournamentInGamePlayButton", "SkipButton"));
 		list.Add(Screen<MainScreenGUIItemsManager>("TournamentFinalWonScreen", "Menu"));
 		Texts(list[^1], "CoinsEarnedText");
 		GameObject store = Screen<StoreScreenItemManager>("StoreScreen", "Boards", "Darts", "Walls", "Upgrade", "BackButton");

@@ -50,6 +50,20 @@ public class TournamentTests : GameTest
 	}
 
 	[Fact]
+	public void TheSkipBetweenMatchesEndsTheTournament()
+	{
+		StartTournament("EasyButton");
+		WinMatch();
+		Run("click NextTournamentButton", "wait 1");
+		Assert.NotNull(Find("TournamentHandler2(Clone)"));
+		Assert.Null(GameHost.Run("click SkipButton"));
+		Run("wait 2");
+		Assert.True(Shown("MainScreen"));
+		Assert.Null(Find("TournamentHandler2(Clone)"));
+		Assert.False(Game.enabled);
+	}
+
+	[Fact]
 	public void ThreeWinsPayTheFinalRewardByDifficulty()
 	{
 		StartTournament("HardButton");
