@@ -38,6 +38,8 @@ public class TournamentSectionObject : MonoBehaviour {
 	ArrayList LineSet1 = new ArrayList();
 	ArrayList LineSet2 = new ArrayList();
 	
+	GameObject	mCross = null;
+	
 	string		Player1Tag = string.Empty;
 	string		Player2Tag = string.Empty;
 	
@@ -138,16 +140,16 @@ public class TournamentSectionObject : MonoBehaviour {
 				
 			case TournamentProgressState.Decided_WinnerIs1:
 				_CharacterTag = Player1Tag;
-				LoadMaterialOfPlayer(1);
-				
 				setLineArrayActive(LineSet1 , false);
 				setLineArrayActive(LineSet2 , false);
+				
+				LoadMaterialOfPlayer(1);
 				break;
 			case TournamentProgressState.Decided_WinnerIs2:
 				_CharacterTag = Player2Tag;
-				LoadMaterialOfPlayer(2);
 				setLineArrayActive(LineSet1, false);
 				setLineArrayActive(LineSet2, false);
+				LoadMaterialOfPlayer(2);
 				break;
 			case TournamentProgressState.UnDecided:
                 setLineArrayActive(LineSet1, false);
@@ -159,7 +161,7 @@ public class TournamentSectionObject : MonoBehaviour {
 	void setLineArrayActive(ArrayList lineSet , bool pActive){
 		foreach(GameObject lineObj in lineSet){
 			if(pActive){
-				// Green marks the lines of the match in progress; black marks everything else.
+				// Green marks the lines of the match in progress and the winner trail; black marks everything else.
 				lineObj.GetComponent<Renderer>().material.color = Color.green;
 			}else{
 				lineObj.GetComponent<Renderer>().material.color = Color.black;
@@ -185,8 +187,12 @@ public class TournamentSectionObject : MonoBehaviour {
 					gameObject.GetComponent<Renderer>().material = _Player1.GetComponent<Renderer>().material;
 				}
 			}
-			// A cross marks the losing feeder, placed at its position offset by -2 in z.
-			Instantiate(CrossPrefab,_Player2.transform.position + new Vector3(0,0,-2.0f),CrossPrefab.transform.rotation);
+			// A cross marks the losing feeder, placed at its position offset by -2 in z. It is made
+			// once and kept with this node, so it goes when the bracket is hidden or destroyed.
+			if(mCross == null){
+				mCross = (GameObject)Instantiate(CrossPrefab,_Player2.transform.position + new Vector3(0,0,-2.0f),CrossPrefab.transform.rotation);
+				mCross.transform.parent = transform;
+			}
 			return;
 		}else if(PlayerNumber==2){
 			TournamentSectionObject player2 = _Player2.GetComponent<TournamentSectionObject>();
@@ -203,7 +209,10 @@ public class TournamentSectionObject : MonoBehaviour {
 					gameObject.GetComponent<Renderer>().material = _Player2.GetComponent<Renderer>().material;
 				}
 			}
-			Instantiate(CrossPrefab,_Player1.transform.position + new Vector3(0,0,-2.0f),CrossPrefab.transform.rotation);
+			if(mCross == null){
+				mCross = (GameObject)Instantiate(CrossPrefab,_Player1.transform.position + new Vector3(0,0,-2.0f),CrossPrefab.transform.rotation);
+				mCross.transform.parent = transform;
+			}
 		}
 	}
 }

@@ -119,12 +119,26 @@ namespace UnityEngine
 		public Color color = Color.white;
 		public Vector2 mainTextureScale = Vector2.one;
 		public Vector2 mainTextureOffset;
+		internal Material Copy() => (Material)MemberwiseClone();
 	}
 
 	public class Renderer : Component
 	{
 		public bool enabled { get; set; } = true;
-		public Material material;
+		Material mMaterial;
+		[NonSerialized] bool mOwnMaterial;
+
+		/// <summary>As in the engine, the first read gives this renderer its own copy of the material,
+		/// so a change made through it reaches no other renderer.</summary>
+		public Material material
+		{
+			get
+			{
+				if (!mOwnMaterial && mMaterial != null) { mMaterial = mMaterial.Copy(); mOwnMaterial = true; }
+				return mMaterial;
+			}
+			set { mMaterial = value; mOwnMaterial = false; }
+		}
 	}
 
 	public class TextMesh : Component

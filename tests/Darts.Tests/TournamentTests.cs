@@ -6,6 +6,11 @@ public class TournamentTests : GameTest
 {
 	static TournamentSectionObject Node(string name) => Find(name).GetComponent<TournamentSectionObject>();
 
+	static int Crosses => EngineHost.SceneObjects.Count(g => g.name == "Cross(Clone)");
+
+	/// <summary>The three lines to the node's first feeder, then the three to its second.</summary>
+	static string LineColors(string name) => string.Concat(Enumerable.Range(0, 6).Select(i => Find(name).transform.GetChild(i).GetComponent<Renderer>().material.color.Equals(Color.green) ? "G" : "-"));
+
 	/// <summary>Wins the match in play with one dart, as the player's finish would.</summary>
 	static void WinMatch()
 	{
@@ -115,12 +120,16 @@ public class TournamentTests : GameTest
 	{
 		Run("click TournamentButton", "wait 1", "click EasyButton", "wait 1");
 		TournamentDelegate tournament = Find("TournamentDelegate").GetComponent<TournamentDelegate>();
+		Node("Entrant1")._ShowTrail = true;
 		string[] firstRound = { "Round1_Match2", "Round1_Match3", "Round1_Match4" };
 		Assert.All(firstRound, m => Assert.Equal(TournamentProgressState.UnDecided, Node(m)._ProgressState));
 
 		tournament.OnPlayerProgressMatch();
 		Assert.Equal("Player", Node("Round1_Match1")._CharacterTag);
 		Assert.Equal(TournamentProgressState.Decided_WinnerIs1, Node("Round1_Match1")._ProgressState);
+		// The player's trail shows on the lines to the winner; each decided match gets one cross.
+		Assert.Equal("GGG---", LineColors("Round1_Match1"));
+		Assert.Equal(4, Crosses);
 		// The computer-only matches before the player's next one were decided, each by one of its pair.
 		foreach (string m in firstRound)
 		{
@@ -141,6 +150,10 @@ public class TournamentTests : GameTest
 		Assert.Equal(TournamentProgressState.Active, Node("Round3_Match1")._ProgressState);
 		tournament.OnPlayerProgressMatch();
 		Assert.Equal("Player", Node("Round3_Match1")._CharacterTag);
+		Assert.Equal("GGG---", LineColors("Round3_Match1"));
+		Assert.Equal(7, Crosses);
+		Run("click TournamentBackButton", "wait 1");
+		Assert.Equal(0, Crosses);
 	}
 
 	[Theory]
